@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class closeOven : MonoBehaviour {
 
-	public bakingDishDrag index;
+	public pizzaBakeDrag index;
 
 	bool isFirstTime;
 	public Animator ovenWindow;
