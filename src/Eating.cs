@@ -138,9 +138,9 @@ public class Eating : MonoBehaviour {
 				                          AppController.getRHeight(GivenVector.y) - dummyTexture.height / 2 + j);
 				
 				// Only the bite texture's transparent pixels remove food; pixels outside the
-				// texture are skipped, and so are row 0 and column 0.
-				if (dummyTexture.GetPixel (i, j).a == 0 && tp.x < maskedSprite.width && tp.x > 0
-				    && tp.y < maskedSprite.height && tp.y > 0 ) {
+				// texture are skipped.
+				if (dummyTexture.GetPixel (i, j).a == 0 && tp.x < maskedSprite.width && tp.x >= 0
+				    && tp.y < maskedSprite.height && tp.y >= 0 ) {
 					
 					colorPixel = maskedSprite.GetPixel (Mathf.FloorToInt (tp.x), Mathf.FloorToInt (tp.y));
 					colorPixel.a = 0;

@@ -106,8 +106,8 @@ int i;
 			while (i<= maskedSprite.width-1) {
 					
 				// Copies jump full-height columns from the source texture into the masked texture,
-				// starting at column i.
-				for (int k = i; k < i + jump; k++) {
+				// starting at column i; the last strip stops at the texture's edge.
+				for (int k = i; k < Mathf.Min (i + jump, maskedSprite.width); k++) {
 					colorPixel = originalSpriteTexture.GetPixels (k, 0, 1, maskedSprite.height);
 					maskedSprite.SetPixels (k, 0, 1, maskedSprite.height, colorPixel);
 					GetComponent<SpriteRenderer>().sprite = Sprite.Create (originalTextureDummy,originalSprite.rect,new Vector2 (0.5f, 0.5f),100);
@@ -118,11 +118,6 @@ int i;
 				// revealed in about 0.16 seconds.
 				yield return new WaitForSeconds(0.02f);
 				i+=jump;
-				// The loop stops once fewer than jump columns remain, so a width that is not a
-				// multiple of jump leaves the last few columns hidden.
-				if (i>maskedSprite.width-jump) {
-						break;
-					}
 				}
 		}
 
