@@ -7,24 +7,29 @@ public class KitchenTests {
 		Stage.Fresh ();
 	}
 
+	/// <summary>The pouring hint's two hands, going to (-3, -1) then (3, -1).</summary>
+	static (SpriteRenderer, SpriteRenderer) PouringHint (int level) {
+		GameObject hand = Stage.Obj ("Hand", 0, 0), other = Stage.Obj ("Other hand", 0, 0);
+		handholdingPositionUpdater updater = hand.AddComponent<handholdingPositionUpdater> ();
+		updater.handHoldingpos = new[] { Stage.Obj ("Hint 0", -3, -1), Stage.Obj ("Hint 1", 3, -1) };
+		updater.otherHandHolding = other;
+		updater.level = level;
+		return (hand.AddComponent<SpriteRenderer> (), other.AddComponent<SpriteRenderer> ());
+	}
+
 	[Fact]
 	public void IngredientsArePouredInTheirOrderAndTakenOut () {
 		itemDrag[] items = new itemDrag[2];
 		SpriteRenderer hand = null, otherHand = null;
 		Host.Load (() => {
-			GameObject hint = Stage.Obj ("Hand", 0, 0), other = Stage.Obj ("Other hand", 0, 0);
-			hand = hint.AddComponent<SpriteRenderer> ();
-			otherHand = other.AddComponent<SpriteRenderer> ();
-			handholdingPositionUpdater updater = hint.AddComponent<handholdingPositionUpdater> ();
-			updater.handHoldingpos = new[] { Stage.Obj ("Hint 0", -3, -1), Stage.Obj ("Hint 1", 3, -1) };
-			updater.otherHandHolding = other;
+			(hand, otherHand) = PouringHint (0);
 			for (int n = 0; n < 2; n++) {
 				GameObject item = Stage.Button ("Item " + n, 6 * n - 3, -2);
 				Stage.Obj ("Sprinkles", 6 * n - 3, -2, item.transform).AddComponent<SpriteRenderer> ();
 				items [n] = item.AddComponent<itemDrag> ();
 				items [n].itemNumber = n;
 				items [n].otherCollider = Stage.Obj ("Bowl " + n, 0, n);
-				items [n].handHolding = new[] { hint, other };
+				items [n].handHolding = new[] { hand.gameObject, otherHand.gameObject };
 				placeitemOutside outside = item.AddComponent<placeitemOutside> ();
 				outside.outsidePos = Stage.Obj ("Shelf " + n, 7, 3);
 				outside.enabled = false;
@@ -65,15 +70,7 @@ public class KitchenTests {
 	[Fact]
 	public void PouringHintFollowsTheStepAndLoadsTheLevelAfterTheLast () {
 		SpriteRenderer hand = null, otherHand = null;
-		Host.Load (() => {
-			GameObject hint = Stage.Obj ("Hand", 0, 0), other = Stage.Obj ("Other hand", 0, 0);
-			hand = hint.AddComponent<SpriteRenderer> ();
-			otherHand = other.AddComponent<SpriteRenderer> ();
-			handholdingPositionUpdater updater = hint.AddComponent<handholdingPositionUpdater> ();
-			updater.handHoldingpos = new[] { Stage.Obj ("Hint 0", -3, -1), Stage.Obj ("Hint 1", 3, -1) };
-			updater.otherHandHolding = other;
-			updater.level = 4;
-		});
+		Host.Load (() => (hand, otherHand) = PouringHint (4));
 		Host.Step (0.1f);
 		Stage.Near (new Vector3 (-3, -1, 0), hand.transform);
 		AppController.nextItemNumber_ToBePoured = 1;
