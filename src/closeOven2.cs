@@ -19,7 +19,7 @@ public class closeOven2 : MonoBehaviour {
 	void Update () {
 		if (Utility.isTouched ()) {
 			// A tap counts only while the pour step matches this drag's item number; detected
-			// latches it for the release check.
+			// latches it for the release check, and the first release ends the oven's listening.
 			if (Utility.isClicked_2D (GetComponent<Collider2D> ()) && AppController.nextItemNumber_ToBePoured == index.itemNumber && !detected) {
 				detected = true;
 			}
@@ -27,6 +27,7 @@ public class closeOven2 : MonoBehaviour {
 				detected = true;
 				if (!isFirstTime) {
 					Invoke ("changeValue", 2.0f);
+					enabled = false;
 				}
 			}
 		}

@@ -68,9 +68,11 @@ public class itemDrag : MonoBehaviour{
 					handHolding[i].GetComponent<SpriteRenderer>().enabled=true;
 				}
 
-				// On release the item snaps to otherCollider wherever it was dropped.
+				// On release the item snaps to otherCollider wherever it was dropped, and is not
+				// dragged again.
 				gameObject.transform.position = otherCollider.transform.position;
 					detected = false;
+					enabled = false;
 					// The 0.3 second delay lets the click particles show before the counter moves
 					// on to the next item.
 					Invoke ("GoOut", 0.3f);			

@@ -51,6 +51,7 @@ public class KitchenTests {
 		Stage.Near (new Vector3 (0, 0, 0), items [0].transform);
 		Assert.True (hand.enabled && otherHand.enabled);
 		Assert.Equal (0, AppController.nextItemNumber_ToBePoured);
+		Stage.Tap (new Vector3 (0, 0, 0));
 
 		Stage.Wait (0.3f);
 		Assert.Equal (1, AppController.nextItemNumber_ToBePoured);
@@ -162,8 +163,8 @@ public class KitchenTests {
 			dish = Dish (2);
 			dish.Selflayer = 5;
 			dish.childLayer = 6;
-			dish.otherCollider = Stage.Obj ("Rack", 3, 0);
 			oven = Stage.Button ("Oven", 3, 0).AddComponent<closeOven2> ();
+			oven.nextPos = Stage.Obj ("Rack", 3, 0);
 			dish.ovenCloser = oven.gameObject;
 			oven.index = dish;
 			oven.ovenWindow = oven.gameObject.AddComponent<Animator> ();
@@ -174,12 +175,17 @@ public class KitchenTests {
 			oven.allObjToBeActivated = new[] { Stage.Obj ("Steam", 3, 1, null, false) };
 		});
 		AppController.nextItemNumber_ToBePoured = 2;
+		Stage.Tap (new Vector3 (3, 0, 0));
+		Stage.Tap (new Vector3 (0, -3, 0));
+		Stage.Wait (2.1f);
+		Assert.Equal (3, dish.itemNumber);
+		AppController.nextItemNumber_ToBePoured = 3;
 		Stage.Touch (new Vector3 (-3, 0, 0), TouchPhase.Began);
 		Stage.Touch (new Vector3 (0, 0, 0), TouchPhase.Ended);
 		Stage.Near (new Vector3 (3, 0, 0), dish.transform);
 		SpriteRenderer cheese = dish.transform.GetChild (0).GetComponent<SpriteRenderer> ();
 		Assert.Equal (("mg", 5, "mg", 6), (dish.GetComponent<SpriteRenderer> ().sortingLayerName, dish.GetComponent<SpriteRenderer> ().sortingOrder, cheese.sortingLayerName, cheese.sortingOrder));
-		Assert.Equal (3, AppController.nextItemNumber_ToBePoured);
+		Assert.Equal (4, AppController.nextItemNumber_ToBePoured);
 		Assert.Equal (2, oven.ovenWindow.GetInteger ("state"));
 		Assert.Equal (2, oven.fridgeDoor.GetInteger ("state"));
 		Assert.True (oven.fridgeDummyDoor.activeSelf);
