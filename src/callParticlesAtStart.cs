@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class callParticlesAtStart : MonoBehaviour {
 
-public	callParticlesAtStart(){
-	
-	}
-
-
 	// Use this for initialization
 	void Start () {
 

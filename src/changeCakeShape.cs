@@ -4,10 +4,6 @@ public class changeCakeShape : MonoBehaviour {
 
 	public Sprite[] allCakes;
 
-	public changeCakeShape(){
-	
-	}
-
 	// Use this for initialization
 	void Start () {
 
