@@ -24,7 +24,7 @@ public class TwoDArrayInInspector : MonoBehaviour {
 						mainObjects [AppController.dishNumber].items [AppController.subDishCounter].SetActive (true);
 			// chk also advances subDishCounter, so the next sub-dish is used on the next load.
 			if(chk){
-				Fun();
+				FunNextSubDish();
 			}
 				}
 	}
@@ -39,7 +39,7 @@ public class TwoDArrayInInspector : MonoBehaviour {
 	}
 
 
-	void Fun(){
+	void FunNextSubDish(){
 		AppController.subDishCounter++;		
 	}
 }

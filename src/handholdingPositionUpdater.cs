@@ -23,7 +23,7 @@ public class handholdingPositionUpdater : MonoBehaviour {
 				AppController.isPointed = true;
 				GetComponent<SpriteRenderer> ().enabled = false;
 				otherHandHolding.GetComponent<SpriteRenderer> ().enabled = false;
-				Invoke ("Fun", 3f);
+				Invoke ("FunLoadLevel", 3f);
 			} else
 				gameObject.transform.position = handHoldingpos [index].transform.position;
 		}
@@ -32,7 +32,7 @@ public class handholdingPositionUpdater : MonoBehaviour {
 		otherHandHolding.SetActive (true);
 		gameObject.SetActive (false);
 	}
-	void Fun(){
+	void FunLoadLevel(){
 		AppController.isPointed = false;
 		Application.LoadLevel (level);
 	}
